@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LoadTrain : MonoBehaviour {
+
+	/// <summary>
+	/// Level n builds row levelSuffle[n-1] of loadGameBg's trackT.
+	/// </summary>
+	public int[] levelSuffle;
+}
