@@ -148,6 +148,10 @@ public class loadGameBg : MonoBehaviour {
 		}
 	};
 
+	void Start () {
+		loadTrack ();
+	}
+
 	/// <summary>
 	/// Builds the layout for the current level, then removes the marker templates. CarGameplay and
 	/// LoadTrain must sit on this same GameObject.
