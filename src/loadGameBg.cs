@@ -46,7 +46,7 @@ public class loadGameBg : MonoBehaviour {
 		new string[] {"c_0_0_st_rc_sp_fl", "a_0_0_st_rc_SP_60", "a_0_1_st_rc_sp", "e_3_0_st_rc_sp_fl", 
 			"e_0_1_st_rc_sp_rl", "h_3_1_ST_rc_sp_fl", "a_0_2_st_rc_SP_80", "e_2_2_st_rc_sp_fr", "a_0_3_st_rc_sp", "a_0_4_st_rc_SP_120", 
 			"e_2_3_st_rc_sp_fr", "h_3_2_ST_rc_sp_fl", "a_0_5_st_rc_SP_40", "a_0_6_st_rc_SP_60", "c_0_1_ST_rc_sp_fr", "e_4_21_st_rc_sp_fr",
-			"d_0_9_ST_rc_sp", "e_1_25_st_rc_sp_rr", "a_0_26_st_rc_ST_40", "a_0_27_st_rc_sp", "e_2_19_st_rc_sp_fr", "e_1_22_st_rc_sp_fr"},
+			"d_0_9_ST_rc_sp", "e_1_25_st_rc_sp_rr", "a_0_26_st_rc_SP_40", "a_0_27_st_rc_sp", "e_2_19_st_rc_sp_fr", "e_1_22_st_rc_sp_fr"},
 		new string[] {"c_0_0_st_rc_sp_fr", "a_0_11_st_rc_sp", "a_0_12_st_rc_SP_60", "e_3_6_st_rc_sp_fr", "d_0_1_st_rc_SP_80", 
 			"b_0_5_ST_rc_sp", "b_0_6_st_rc_SP_100", "a_0_13_st_rc_sp", "a_0_14_st_rc_SP_120", "e_3_7_st_rc_sp_fl", "d_0_2_ST_rc_sp",
 			"e_0_8_st_rc_sp_rl", "a_0_15_st_rc_sp", "b_0_7_ST_rc_sp", "b_0_8_st_rc_SP_80", "a_0_16_ST_rc_sp", "h_1_3_ST_rc_sp_rl",
@@ -72,7 +72,7 @@ public class loadGameBg : MonoBehaviour {
 		new string[] {"c_0_0_st_rc_sp_fl", "a_0_0_st_rc_SP_60", "a_0_1_st_rc_sp", "e_3_0_st_rc_sp_fl",
 			"e_0_1_st_rc_sp_rl", "h_3_1_ST_rc_sp_fl", "a_0_2_st_rc_SP_80", "e_2_2_st_rc_sp_fr", "a_0_3_st_rc_sp", "a_0_4_st_rc_SP_120",
 			"e_2_3_st_rc_sp_fr", "h_4_2_ST_rc_sp_fl", "a_0_5_st_rc_SP_40", "a_0_6_st_rc_SP_60", "c_0_1_ST_rc_sp_fr", "e_4_21_st_rc_sp_fr",
-			"d_0_9_ST_rc_sp", "e_1_25_st_rc_sp_rr", "a_0_26_st_rc_ST_40", "a_0_27_st_rc_sp", "e_3_19_st_rc_sp_fl", "e_4_22_st_rc_sp_fr",
+			"d_0_9_ST_rc_sp", "e_1_25_st_rc_sp_rr", "a_0_26_st_rc_SP_40", "a_0_27_st_rc_sp", "e_3_19_st_rc_sp_fl", "e_4_22_st_rc_sp_fr",
 			"e_3_20_st_rc_sp_fl", "e_1_23_st_rc_sp_fr", "e_2_24_st_rc_sp_fr", "d_0_10_st_rc_sp", "a_2_31_st_rc_sp", "a_2_30_st_rc_sp",
 			"a_2_28_st_rc_sp", "a_2_29_st_rc_sp", "b_0_19_st_rc_sp", "b_0_20_st_rc_sp", "b_0_18_st_rc_sp", "b_0_23_st_rc_sp",
 			"b_0_22_st_rc_sp", "b_0_21_st_rc_sp", "b_4_3_st_rc_sp", "e_0_52_st_rc_sp_fr"},
@@ -89,7 +89,7 @@ public class loadGameBg : MonoBehaviour {
 			"e_0_33_st_rc_sp_rl", "a_0_38_st_rc_SP_100", "a_0_37_ST_rc_sp", "e_4_31_st_rc_sp_fr", "e_1_30_st_rc_sp_rr",
 			"b_0_24_ST_rc_sp", "a_0_36_st_rc_sp", "a_0_35_st_rc_sp", "h_1_7_ST_rc_sp_rr", "h_6_6_st_rc_sp_fr", "e_5_29_st_rc_sp_fl",
 			"e_1_28_st_rc_sp_rl", "a_0_34_ST_rc_sp", "a_0_33_st_rc_SP_80", "e_4_27_st_rc_sp_fr",
-			"e_0_26_st_rc_sp_rr", "a_0_32_st_rc_sp", "a_0_55_st_rc_sp", "a_0_56_st_rc_sp", "e_4_21_st_rc_sp_fr", "d_0_9_ST_rc_sp", "e_1_25_st_rc_sp_rr", "a_0_26_st_rc_ST_40", "a_0_27_st_rc_sp",
+			"e_0_26_st_rc_sp_rr", "a_0_32_st_rc_sp", "a_0_55_st_rc_sp", "a_0_56_st_rc_sp", "e_4_21_st_rc_sp_fr", "d_0_9_ST_rc_sp", "e_1_25_st_rc_sp_rr", "a_0_26_st_rc_SP_40", "a_0_27_st_rc_sp",
 			"b_0_21_st_rc_sp", "b_0_3_st_rc_sp", "e_0_52_st_rc_sp_fr", "e_3_19_st_rc_sp_fl", "e_1_22_st_rc_sp_fr", "e_3_20_st_rc_sp_fl",
 			"e_1_23_st_rc_sp_fr", "e_2_24_st_rc_sp_fr", "d_0_10_st_rc_sp", "a_2_31_st_rc_sp", "a_2_30_st_rc_sp", 
 			"a_2_28_st_rc_sp", "a_2_29_st_rc_sp", "b_0_19_st_rc_sp", "b_0_20_st_rc_sp", "b_0_18_st_rc_sp", "b_0_23_st_rc_sp", "b_0_22_st_rc_sp"},
@@ -111,7 +111,7 @@ public class loadGameBg : MonoBehaviour {
 			"a_0_0_st_rc_SP_60", "a_0_1_st_rc_sp", "e_3_0_st_rc_sp_fl", "e_0_1_st_rc_sp_rl", "h_3_1_ST_rc_sp_fl",
 			"a_0_2_st_rc_SP_80", "e_2_2_st_rc_sp_fr", "a_0_3_st_rc_sp", "a_0_4_st_rc_SP_120", "e_2_3_st_rc_sp_fr", "h_6_2_ST_rc_sp_fl",
 			"b_3_3_st_rc_sp", "e_0_52_st_rc_sp_fr", "a_0_5_st_rc_SP_40", "a_0_6_st_rc_SP_60", "c_0_1_ST_rc_sp_fr", "b_0_21_st_rc_sp",
-			"e_4_21_st_rc_sp_fr", "d_0_9_ST_rc_sp", "e_1_25_st_rc_sp_rr", "a_0_26_st_rc_ST_40", "a_0_27_st_rc_sp", "e_3_19_st_rc_sp_fl", "e_1_22_st_rc_sp_fr", "e_3_20_st_rc_sp_fl",
+			"e_4_21_st_rc_sp_fr", "d_0_9_ST_rc_sp", "e_1_25_st_rc_sp_rr", "a_0_26_st_rc_SP_40", "a_0_27_st_rc_sp", "e_3_19_st_rc_sp_fl", "e_1_22_st_rc_sp_fr", "e_3_20_st_rc_sp_fl",
 			"e_1_23_st_rc_sp_fr", "e_2_24_st_rc_sp_fr", "d_0_10_st_rc_sp", "a_2_31_st_rc_sp", "a_2_30_st_rc_sp", 
 			"a_2_28_st_rc_sp", "a_2_29_st_rc_sp", "b_0_19_st_rc_sp", "b_0_20_st_rc_sp", "b_0_18_st_rc_sp", "b_0_23_st_rc_sp", "b_0_22_st_rc_sp"},
 		new string[] {"e_0_32_st_rc_sp_fl", "e_0_33_st_rc_sp_fr", "a_0_38_st_rc_SP_100",
@@ -129,7 +129,7 @@ public class loadGameBg : MonoBehaviour {
 			"c_0_2_st_rc_sp_rr", "a_0_48_ST_rc_SP_100", "e_0_50_st_rc_sp_fr", "e_1_51_st_rc_sp_rl", "e_0_52_st_rc_sp_rr", 
 			"h_3_2_ST_rc_sp_fl", "e_2_3_st_rc_sp_fr", "a_0_4_ST_rc_sp", "a_2_3_st_rc_sp", "e_2_2_st_rc_sp_fr",
 			"a_0_5_st_rc_SP_40", "a_0_6_st_rc_sp", "c_0_1_st_rc_sp_fr", "e_2_0_st_rc_sp_fr", "e_0_1_st_rc_sp_rr", "h_6_1_ST_rc_sp_fl", "a_0_2_st_rc_SP_80", "e_4_21_st_rc_sp_fr",
-			"d_0_9_ST_rc_sp", "e_1_25_st_rc_sp_rr", "a_0_26_st_rc_ST_40", "a_0_27_st_rc_sp", "e_0_19_st_rc_sp_fr", "e_1_22_st_rc_sp_fr", "b_0_1_st_rc_sp", "b_3_3_st_rc_sp"}, 
+			"d_0_9_ST_rc_sp", "e_1_25_st_rc_sp_rr", "a_0_26_st_rc_SP_40", "a_0_27_st_rc_sp", "e_0_19_st_rc_sp_fr", "e_1_22_st_rc_sp_fr", "b_0_1_st_rc_sp", "b_3_3_st_rc_sp"}, 
 		new string[] {"e_0_32_st_rc_sp_fl", "e_0_33_st_rc_sp_fr", "e_0_0_st_rc_sp_rl", "e_3_1_st_rc_sp_fl", "h_6_1_ST_rc_sp_rr", 
 			"a_0_38_st_rc_SP_100",
 			"a_0_37_ST_rc_SP_100", "e_4_31_st_rc_sp_fr", "e_1_30_st_rc_sp_rr",
@@ -195,8 +195,6 @@ public class loadGameBg : MonoBehaviour {
 			// on, so "st" and "St" both leave it off.
 			t1.stoper = s [3] == "ST" ? true : false;
 			t1.RoadCrossing = s [4] == "RC" ? true : false;
-			// A piece like "a_0_26_st_rc_ST_40" has "ST" in this field, so speedLimit stays false
-			// and its 40 is never read.
 			t1.speedLimit = s [5] == "SP" ? true : false;
 
 			// For c, e and h the sixth field is a curve direction and must be present, or indexing

@@ -36,6 +36,10 @@ public class TrackTests {
 			Assert.Equal (new Vector3 (Math.Abs (marker.localScale.x), marker.localScale.y, marker.localScale.z), piece.localScale);
 		}
 		Assert.Equal (0, scene.markersLeft ());
+		Stoper sign = pieces.Single (p => p.gameObject.name == "marker a 26");
+		Assert.True (sign.speedLimit && sign.speedSign.activeSelf);
+		Assert.Equal (2, sign.matNmber);
+		Assert.Equal ("40", face (sign));
 	}
 
 	[Fact]
