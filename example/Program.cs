@@ -19,7 +19,7 @@ public class trackScene {
 	static readonly string[] faces = { "10", "30", "40", "50", "60", "80", "100", "120", "other" };
 
 	public loadGameBg loader;
-	public readonly List<GameObject> markers = new List<GameObject> ();
+	readonly List<GameObject> markers = new List<GameObject> ();
 	readonly List<GameObject> prefabs = new List<GameObject> ();
 
 	/// <summary>
