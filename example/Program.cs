@@ -33,8 +33,8 @@ public class trackScene {
 		scene.loader = game.AddComponent<loadGameBg> ();
 		game.AddComponent<CarGameplay> ().currentlevel = level;
 		game.AddComponent<LoadTrain> ().levelSuffle = levelSuffle;
-		scene.loader.trackpathNumber = new GameObject [8];
-		for (int p = 0; p < 8; p++) {
+		scene.loader.trackpathNumber = new GameObject [markerCount.Length];
+		for (int p = 0; p < markerCount.Length; p++) {
 			string letter = "abcdefgh".Substring (p, 1);
 			GameObject parent = scene.loader.trackpathNumber [p] = new GameObject ("markers " + letter);
 			scene.markers.Add (parent);
